@@ -1,0 +1,11 @@
+using System;
+namespace Embedded
+{
+    class AssemblyInfoAttribute: Attribute
+    {
+
+        public AssemblyInfoAttribute(string str)
+        {
+        }
+    }
+}
