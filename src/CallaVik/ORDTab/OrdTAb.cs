@@ -1,6 +1,5 @@
 using System.Windows;
-using Microsoft.Windows.Controls.Ribbon;
-using GARREREL_RibbonViewerTabs;
+using System.Windows.Controls.Ribbon;
 using GARREREL_RibbonViewerTabs.Base;
 using GARREREL_RibbonViewerTabs.LoadSaveTabs;
 using GARREREL_DropFilePanel;
@@ -8,8 +7,6 @@ using GARREREL_Viewer_Source_2;
 using GARREREL_Viewer_Source_2.Gui;
 using Microsoft.Win32;
 using CallaVik.Images;
-using GARREREL_Geometrie_Samples.Lines;
-using GARREREL_Dxf;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 using System.Windows.Media;
