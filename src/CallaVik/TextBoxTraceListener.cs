@@ -36,16 +36,24 @@ namespace CallaVik
         {
             // Inserting at index 0 puts each message before all earlier ones, so the newest shows
             // first. Write and WriteLine add the same suffix.
-            _buffer.Insert(0, message + Embedded.LocalizedStrings.GetString(2976));
-            // The whole buffer is reassigned on every call. This must run on the TextBlock's
-            // dispatcher thread, or WPF throws InvalidOperationException.
-            _target.Text = _buffer.ToString();
+            lock (_buffer)
+            {
+                _buffer.Insert(0, message + Embedded.LocalizedStrings.GetString(2976));
+                // The whole buffer is reassigned on every call, on the TextBlock's dispatcher
+                // thread, as messages also come from other threads.
+                string text = _buffer.ToString();
+                _target.Dispatcher.BeginInvoke(new System.Action(() => _target.Text = text));
+            }
         }
 
         public override void WriteLine(string message)
         {
-            _buffer.Insert(0, message + Embedded.LocalizedStrings.GetString(2976));
-            _target.Text = _buffer.ToString();
+            lock (_buffer)
+            {
+                _buffer.Insert(0, message + Embedded.LocalizedStrings.GetString(2976));
+                string text = _buffer.ToString();
+                _target.Dispatcher.BeginInvoke(new System.Action(() => _target.Text = text));
+            }
         }
     }
 }

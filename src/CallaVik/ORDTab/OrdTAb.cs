@@ -277,6 +277,7 @@ namespace CallaVik.ORDTab
                 // The file is always encoded as PNG, whatever extension the user typed.
                 screeny.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             }
+            screeny.Dispose();
         }
         /// <summary>
         /// Like every view button in this tab, it does nothing until an object has been picked or
