@@ -27,7 +27,6 @@ namespace CallaVik
     {
         public App()
         {
-            return;
         }
 
         /// <summary>
@@ -38,7 +37,6 @@ namespace CallaVik
         public void InitializeComponent()
         {
             base.StartupUri = new System.Uri(Embedded.LocalizedStrings.GetString(2979), System.UriKind.Relative);
-            return;
         }
 
         /// <summary>
@@ -49,11 +47,9 @@ namespace CallaVik
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
         public static void Main()
         {
-            App app;
-            app = new App();
+            App app = new App();
             app.InitializeComponent();
             app.Run();
-            return;
         }
     }
 }
