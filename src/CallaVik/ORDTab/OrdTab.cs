@@ -93,7 +93,7 @@ namespace CallaVik.ORDTab
             // The negative top margin moves the 60-high logo 65 units up out of the normal group
             // row.
             logo.Margin = new Thickness(0, -65, 0, 0);
-            int logoIndex = mainTab.Items.Add(logo);
+            mainTab.Items.Add(logo);
 
             //load group button
             RibbonGroup openGroup = new RibbonGroup();
@@ -103,7 +103,7 @@ namespace CallaVik.ORDTab
             openButton.Label = "Öffnen ...";
             openButton.LargeImageSource = new BitmapImage(ImageUri.OOpen);
             openButton.Click += OOpenRibbonButton_Click; //add click handler
-            int openIndex = openGroup.Items.Add(openButton);
+            openGroup.Items.Add(openButton);
 
             //delete button
             RibbonButton deleteButton = new RibbonButton();
@@ -142,7 +142,7 @@ namespace CallaVik.ORDTab
             dropPanel.OnFilesDrop += new FilesDropDelegate(DropFilesHandler);
             dropPanel.Width = 185;
             dropPanel.Height = 60;
-            int dropIndex = openGroup.Items.Add(dropPanel);
+            openGroup.Items.Add(dropPanel);
 
             mainTab.Items.Add(openGroup);
 
@@ -154,28 +154,28 @@ namespace CallaVik.ORDTab
             zoomButton.Label = "Zoom";
             zoomButton.LargeImageSource = new BitmapImage(ImageUri.OTuZoom);
             zoomButton.Click += OZoomRibbonButton_Click;
-            int zoomIndex = moveGroup.Items.Add(zoomButton);
+            moveGroup.Items.Add(zoomButton);
 
             RibbonButton zNegativButton = new RibbonButton();
             zNegativButton.Label = "";
             zNegativButton.ToolTip = "um +Z rotieren";
             zNegativButton.SmallImageSource = new BitmapImage(ImageUri.OAnsichtHinten);
             zNegativButton.Click += OPositiveXAchsisRibbonButton_Click;
-            int negativeZIndex = moveGroup.Items.Add(zNegativButton);
+            moveGroup.Items.Add(zNegativButton);
 
             RibbonButton zPositivButton = new RibbonButton();
             zPositivButton.Label = "";
             zPositivButton.ToolTip = "um -Z rotieren";
             zPositivButton.SmallImageSource = new BitmapImage(ImageUri.OAnsichtVorn);
             zPositivButton.Click += ONegativeXAchsisRibbonButton_Click;
-            int positiveZIndex = moveGroup.Items.Add(zPositivButton);
+            moveGroup.Items.Add(zPositivButton);
 
             RibbonButton xNegativButton = new RibbonButton();
             xNegativButton.Label = "";
             xNegativButton.ToolTip = "um -X rotieren";
             xNegativButton.SmallImageSource = new BitmapImage(ImageUri.OAnsichtLinks);
             xNegativButton.Click += ONegativYAchsisRibbonButton_Click;
-            int negativeXIndex = moveGroup.Items.Add(xNegativButton);
+            moveGroup.Items.Add(xNegativButton);
 
 
             RibbonButton xPositivButton = new RibbonButton();
@@ -183,21 +183,21 @@ namespace CallaVik.ORDTab
             xPositivButton.ToolTip = "um +X rotieren";
             xPositivButton.SmallImageSource = new BitmapImage(ImageUri.OAnsichtRechts);
             xPositivButton.Click += OPositiveYAchsisRibbonButton_Click;
-            int positiveXIndex = moveGroup.Items.Add(xPositivButton);
+            moveGroup.Items.Add(xPositivButton);
 
             RibbonButton yPositivButton = new RibbonButton();
             yPositivButton.Label = "";
             yPositivButton.ToolTip = "um -Y rotieren";
             yPositivButton.SmallImageSource = new BitmapImage(ImageUri.OAnsichtUnten);
             yPositivButton.Click += OPositivZAchsisRibbonButton_Click;
-            int positiveYIndex = moveGroup.Items.Add(yPositivButton);
+            moveGroup.Items.Add(yPositivButton);
 
             RibbonButton yNegativButton = new RibbonButton();
             yNegativButton.Label = "";
             yNegativButton.ToolTip = "um +Y rotieren";
             yNegativButton.SmallImageSource = new BitmapImage(ImageUri.OAnsichtOben);
             yNegativButton.Click += ONegativeZAchsisRibbonButton_Click;
-            int negativeYIndex = moveGroup.Items.Add(yNegativButton);
+            moveGroup.Items.Add(yNegativButton);
 
             mainTab.Items.Add(moveGroup);
 
@@ -229,11 +229,11 @@ namespace CallaVik.ORDTab
 
             RibbonGroup viewGroup = new RibbonGroup();
             viewGroup.Header = "Darstellung";
-            int normalIndex = viewGroup.Items.Add(normalButton);
-            int flatIndex = viewGroup.Items.Add(flatButton);
-            int invertButton = viewGroup.Items.Add(invertNormalButton);
-            int faceIndex = viewGroup.Items.Add(showFaceButton);
-            int meshIndex = viewGroup.Items.Add(showMeshButton);
+            viewGroup.Items.Add(normalButton);
+            viewGroup.Items.Add(flatButton);
+            viewGroup.Items.Add(invertNormalButton);
+            viewGroup.Items.Add(showFaceButton);
+            viewGroup.Items.Add(showMeshButton);
             mainTab.Items.Add(viewGroup);
 
             //############################ SCREENSHOT ###############################
@@ -243,7 +243,7 @@ namespace CallaVik.ORDTab
             printScreenButton.Label = "Screenshot";
             printScreenButton.LargeImageSource = new BitmapImage(ImageUri.OScreenShot);
             printScreenButton.Click += OPrintScreenRibbonButton_Click;
-            int screenIndex = printGroup.Items.Add(printScreenButton);
+            printGroup.Items.Add(printScreenButton);
             mainTab.Items.Add(printGroup);
 
             //Logo Text unten rechts
@@ -256,7 +256,7 @@ namespace CallaVik.ORDTab
             logoText.Text = "Software und Technik\nBeispiel Firma";
             // Same upward shift of 65 as the logo, with 40 kept free on the right.
             logoText.Margin = new Thickness(10, -65, 40, 0);
-            int logoTextIndex = mainTab.Items.Add(logoText);
+            mainTab.Items.Add(logoText);
 
             return mainTab;
         }
