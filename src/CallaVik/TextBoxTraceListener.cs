@@ -48,12 +48,7 @@ namespace CallaVik
 
         public override void WriteLine(string message)
         {
-            lock (_buffer)
-            {
-                _buffer.Insert(0, message + Embedded.LocalizedStrings.GetString(2976));
-                string text = _buffer.ToString();
-                _target.Dispatcher.BeginInvoke(new System.Action(() => _target.Text = text));
-            }
+            Write(message);
         }
     }
 }
